@@ -1,0 +1,98 @@
+using System.ComponentModel;
+
+namespace MeldaRel.External
+{
+	public class Activation
+	{
+		public delegate void dActivateResponse(ActivateResponse activateResponse);
+
+		public event dActivateResponse ActivationResponse;
+
+		private MeldaRel.Unsafe.eProduct _MyProduct;
+
+		private MeldaRel.External.AppClasses.AppClassCommon _AppClasses;
+
+		public Activation(MeldaRel.Unsafe.eProduct Product)
+		{
+			this._MyProduct = Product;
+			this._AppClasses = new MeldaRel.External.AppClasses.AppClassCommon(Product);
+		}
+
+		public void PhoneHome()
+		{
+			BackgroundWorker bw = new BackgroundWorker();
+			bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.PhoneHome_RunWorkerCompleted);
+			bw.DoWork += new DoWorkEventHandler(this.PhoneHome_DoWork);
+			bw.RunWorkerAsync();
+		}
+
+		private void PhoneHome_DoWork(object sender, DoWorkEventArgs e)
+		{
+			FenriVoService client = new FenriVoService();
+
+            CLLicense LIC = new CLLicense(this._MyProduct);
+            string MacAddressNoEncrypt = LIC.MacAddressEncrypted();
+            
+			e.Result = client.ActivateAFreeProduct(MacAddressNoEncrypt, this._AppClasses.ProductMajorVersion, this._AppClasses.ProductName, this._AppClasses.ProductVersionDescription);
+		}
+
+		private void PhoneHome_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			ActivateResponse result = (ActivateResponse)e.Result;
+			if (ActivationResponse != null)
+			{
+				this.ActivationResponse(result);
+			}
+		}
+
+		private ActivateResponse MyActivate()
+		{
+			FenriVoService client = new FenriVoService();
+			KeyDetail MyKeyDetail = new KeyDetail(this._MyProduct);
+			MyKeyDetail.Load();
+			CLLicense LIC = new CLLicense(this._MyProduct);
+			string MacAddress = LIC.MacAddressEncrypted();
+
+			ActivateResponse result = client.Activate(MyKeyDetail.LicUserName(), MyKeyDetail.KeySent(), MacAddress, this._AppClasses.ProductMajorVersion, this._AppClasses.ProductName, this._AppClasses.ProductVersionDescription);
+
+			return result;
+		}
+
+		private void MyActivate_DoWork(object sender, DoWorkEventArgs e)
+		{
+			e.Result = MyActivate();
+		}
+
+		private void MyActivate_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			ActivateResponse result = (ActivateResponse)e.Result;
+			if (ActivationResponse != null)
+			{
+				this.ActivationResponse(result);
+			}
+
+
+            if (result.IsKeyValid == false)
+            {
+               LicenseAction.AnnounceGoProChange(false, _MyProduct );
+            }
+
+
+
+
+		}
+
+		public ActivateResponse Activate_Sync()
+		{
+			return this.MyActivate();
+		}
+
+		public void Activate_ASync()
+		{
+			BackgroundWorker bw = new BackgroundWorker();
+			bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.MyActivate_RunWorkerCompleted);
+			bw.DoWork += new DoWorkEventHandler(this.MyActivate_DoWork);
+			bw.RunWorkerAsync();
+		}
+	}
+}
