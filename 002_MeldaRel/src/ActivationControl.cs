@@ -9,7 +9,7 @@ internal partial class ActivationControl : UserControl
     private readonly UpdateManager updateManager;
     private ProductActivator activator;
     private readonly FenriVo.Toolbox.Products.ePrimaryProduct primaryProduct;
-    private readonly ActivationContext context;
+    private readonly MeldaRel.External.KeyDetail context;
     private readonly string licenseKey;
     private readonly string licenseSerial;
     private string payPalUrl;
@@ -37,10 +37,10 @@ internal partial class ActivationControl : UserControl
         this.Dock = DockStyle.Fill;
         this.primaryProduct = PrimaryProduct;
         this.updateManager = updaterManager;
-        this.context = new ActivationContext(PrimaryProduct);
-        this.context.i();
-        this.licenseKey = this.context.g();
-        this.licenseSerial = this.context.f();
+        this.context = new MeldaRel.External.KeyDetail(LicenseManager.GetProduct(PrimaryProduct, FenriVo.Toolbox.Products.eLicenseType.Free));
+        this.context.Load();
+        this.licenseKey = this.context.LicUserName();
+        this.licenseSerial = this.context.KeySent();
         // The hardware check runs only when FormOpenType is exactly OpenMode.b. Every other mode
         // returns, leaving the designer's default texts.
         if (FormOpenType == OpenMode.a || FormOpenType != OpenMode.b)
@@ -67,9 +67,9 @@ internal partial class ActivationControl : UserControl
         this.activator = new ProductActivator(LicenseManager.GetProductFromKey(this.primaryProduct, this.licenseKey, this.licenseSerial));
         this.LabelStatus.Text = "Prüfe den verfügbaren Rabatt für das Upgrade...";
         MeldaRel.External.ActivateResponse_V3 v3 = this.activator.ActivateForVersion(this.updateManager.cw.ProductVersion.Major, this.updateManager.cw.VersionAsString());
-        // The discount view appears only when ActivationIssue.a is in the response list. Any other
+        // The discount view appears only when Respond_80_20 is in the response list. Any other
         // outcome leaves the panel unchanged.
-        if (new MeldaRel.External.ActivateResponse_V3_Helper(v3).ReponseList().Contains(ActivationIssue.a))
+        if (new MeldaRel.External.ActivateResponse_V3_Helper(v3).ReponseList().Contains(MeldaRel.External.ActivationIssue.Respond_80_20))
         {
             this.LabelInfo.Text = "Der Hardwareschlüssel ist noch zu neu. Ein Upgrade ist erst ab fünf Monaten nach Kauf verfügbar.";
             this.ButtonStartCheck.Enabled = false;
@@ -103,6 +103,11 @@ internal partial class ActivationControl : UserControl
         }
     }
 
+    private void ButtonStartCheck_Click(object sender, EventArgs e)
+    {
+        CheckHardwareKey();
+    }
+
     private void PictureBoxPayPalLogo_Click(object sender, EventArgs e)
     {
         Uri uri;
@@ -118,7 +123,7 @@ internal partial class ActivationControl : UserControl
 
     private void LinkLabelLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-      n.b();
+      Process.Start(this.LinkLabelLink.Text);
     }
 
     protected override void Dispose(bool disposing)
@@ -155,7 +160,7 @@ internal partial class ActivationControl : UserControl
         this.ButtonStartCheck.TabIndex = 3;
         this.ButtonStartCheck.Text = "Hardwareschlüssel prüfen...";
         this.ButtonStartCheck.UseVisualStyleBackColor = true;
-        this.ButtonStartCheck.Click += new EventHandler(this.b);
+        this.ButtonStartCheck.Click += new EventHandler(this.ButtonStartCheck_Click);
         this.LabelStatus.AutoSize = true;
         this.LabelStatus.Location = new Point(36, 98);
         this.LabelStatus.Name = "LabelStatus";

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using FenriVo.CommonClasses;
 using FenriVo.Toolbox.Products;
 using MeldaRel.External;
+using MeldaRel.Unsafe;
 
 
 /// <summary>
@@ -34,7 +35,7 @@ class ProductActivator
     {
 
 
-        LicenseService licensing = new LicenseService();
+        FenriVoService licensing = new FenriVoService();
         // Uses the ActivateV3 overload without email or licence key, unlike DoActivateV3.
         e.Result = licensing.ActivateV3(LicenseManager.GetMachineId(), _apiParams.MajorVersion, _apiParams.ProductDescription, _apiParams.VersionDetail);
 
@@ -60,15 +61,15 @@ class ProductActivator
     }
     private ActivateResponse_V3 DoActivateV3()
     {
-        LicenseService licensing = new LicenseService();
+        FenriVoService licensing = new FenriVoService();
 
         // Settings are loaded fresh on each call, so the stored email and key are always read at
         // the time of the call.
-        ActivationContext mySettings = new ActivationContext(_product);
+        KeyDetail mySettings = new KeyDetail(_product);
 
         mySettings.Load();
       
-        return licensing.ActivateV3(mySettings.GetEmail(), mySettings.GetLicenseKey(), LicenseManager.GetMachineId(), _apiParams.MajorVersion, _apiParams.ProductDescription, _apiParams.VersionDetail);
+        return licensing.ActivateV3(mySettings.LicUserName(), mySettings.KeySent(), LicenseManager.GetMachineId(), _apiParams.MajorVersion, _apiParams.ProductDescription, _apiParams.VersionDetail);
 
     }
 
@@ -78,13 +79,13 @@ class ProductActivator
     /// </summary>
     internal ActivateResponse_V3 ActivateForVersion(int Major, string VersionDetail)
     {
-        LicenseService licensing = new LicenseService();
+        FenriVoService licensing = new FenriVoService();
 
-        ActivationContext mySettings = new ActivationContext(_product);
+        KeyDetail mySettings = new KeyDetail(_product);
 
         mySettings.Load();
 
-        return licensing.ActivateV3(mySettings.GetEmail(), mySettings.GetLicenseKey(), LicenseManager.GetMachineId(), Major, _apiParams.ProductDescription, VersionDetail);
+        return licensing.ActivateV3(mySettings.LicUserName(), mySettings.KeySent(), LicenseManager.GetMachineId(), Major, _apiParams.ProductDescription, VersionDetail);
 
     }
     private void BackgroundWorker_DoWork_GetDetailV3(object sender, DoWorkEventArgs e)

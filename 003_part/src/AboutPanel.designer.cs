@@ -7,8 +7,8 @@ using System.Windows.Forms;
 
 internal partial class AboutPanel : UCBase
 {
-    private ProductStatus _qtJobAnalyzer;
-    private ProductStatus _qtAppSetup;
+    private LicenseNagController _qtJobAnalyzer;
+    private LicenseNagController _qtAppSetup;
     private System.ComponentModel.IContainer _components;
     private Panel pnlBackground;
     private Button btnCancel;
@@ -54,8 +54,8 @@ internal partial class AboutPanel : UCBase
 
     internal void InitializeProducts()
     {
-        _qtJobAnalyzer = new ProductStatus(true, ePrimaryProduct.QuickMove, pbRunAuto, new[] { pbRunAutoLarge }, this);
-        _qtAppSetup = new ProductStatus(true, ePrimaryProduct.SharefilesOnline, lblSetupInfo, new[] { pbRunSetup }, this);
+        _qtJobAnalyzer = new LicenseNagController(true, ePrimaryProduct.QuickMove, pbRunAuto, new[] { pbRunAutoLarge }, this);
+        _qtAppSetup = new LicenseNagController(true, ePrimaryProduct.SharefilesOnline, lblSetupInfo, new[] { pbRunSetup }, this);
 
         LoadVersion();
     }
@@ -191,7 +191,7 @@ internal partial class AboutPanel : UCBase
 
     private void btnUser_Click(object sender, EventArgs e)
     {
-        using (LicenseDialog frm = new LicenseDialog())
+        using (MeldaRel.External.FormGoPro frm = new MeldaRel.External.FormGoPro(false, FenriVo.Messaging.StaticMessages.GoProFriendlyMsg, LicenseManager.GetProduct(ePrimaryProduct.QuickMove, LicenseManager.GetLicenseType(ePrimaryProduct.QuickMove))))
             frm.ShowDialog();
     }
 
@@ -349,6 +349,14 @@ internal partial class AboutPanel : UCBase
         this.menuStrip.BackColor = Color.Transparent;
         this.menuStrip.Dock = DockStyle.Bottom;
         this.menuStrip.ImageScalingSize = new Size(24, 24);
+        this.menuStrip.Items.AddRange(new ToolStripItem[] {
+            this.privilegeLevelToolStripMenuItem,
+            this.cSVFileToolStripMenuItem,
+            this.settingsToolStripMenuItem,
+            this.toolStripMenuItem3,
+            this.userToolStripMenuItem,
+            this.contactToolStripMenuItem,
+            this.faqToolStripMenuItem});
         this.menuStrip.Location = new Point(10, 784);
         this.menuStrip.Name = StringTable.a(39316);
         this.menuStrip.Padding = new Padding(4, 1, 0, 1);

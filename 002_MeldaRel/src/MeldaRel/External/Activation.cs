@@ -10,12 +10,12 @@ namespace MeldaRel.External
 
 		private MeldaRel.Unsafe.eProduct _MyProduct;
 
-		private MeldaRel.External.AppClasses.AppClassCommon _AppClasses;
+		private ProductKeys _AppClasses;
 
 		public Activation(MeldaRel.Unsafe.eProduct Product)
 		{
 			this._MyProduct = Product;
-			this._AppClasses = new MeldaRel.External.AppClasses.AppClassCommon(Product);
+			this._AppClasses = new ProductKeys(Product);
 		}
 
 		public void PhoneHome()
@@ -33,7 +33,7 @@ namespace MeldaRel.External
             CLLicense LIC = new CLLicense(this._MyProduct);
             string MacAddressNoEncrypt = LIC.MacAddressEncrypted();
             
-			e.Result = client.ActivateAFreeProduct(MacAddressNoEncrypt, this._AppClasses.ProductMajorVersion, this._AppClasses.ProductName, this._AppClasses.ProductVersionDescription);
+			e.Result = client.ActivateAFreeProduct(MacAddressNoEncrypt, this._AppClasses.MajorVersion, this._AppClasses.ProductDescription, this._AppClasses.VersionDetail);
 		}
 
 		private void PhoneHome_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -53,7 +53,7 @@ namespace MeldaRel.External
 			CLLicense LIC = new CLLicense(this._MyProduct);
 			string MacAddress = LIC.MacAddressEncrypted();
 
-			ActivateResponse result = client.Activate(MyKeyDetail.LicUserName(), MyKeyDetail.KeySent(), MacAddress, this._AppClasses.ProductMajorVersion, this._AppClasses.ProductName, this._AppClasses.ProductVersionDescription);
+			ActivateResponse result = client.Activate(MyKeyDetail.LicUserName(), MyKeyDetail.KeySent(), MacAddress, this._AppClasses.MajorVersion, this._AppClasses.ProductDescription, this._AppClasses.VersionDetail);
 
 			return result;
 		}

@@ -5,7 +5,6 @@ using System.Security.Principal;
 using Alphaleonis.Win32.Filesystem;
 using FenriVo.Security;
 using FenriVo.CommonClasses;
-using FenriVo.Settings;
 using FenriVo.Messaging;
 using MeldaRel.Unsafe;
 
@@ -19,10 +18,8 @@ namespace MeldaRel.External
         private Encryption macSecure;
         private eProduct _MyProduct;
 
-        public CLLicense(eProduct Product)
+        static CLLicense()
         {
-            this._MyProduct = Product;
-
             if (LicenseStatusDictionary.Count == 0)
             {
                 foreach (eProduct X in Enum.GetValues(typeof(eProduct)))
@@ -31,10 +28,15 @@ namespace MeldaRel.External
                     TrialStatusDictionary.Add(X, false);
                 }
             }
+        }
+
+        public CLLicense(eProduct Product)
+        {
+            this._MyProduct = Product;
 
             LicenseAction.GoProChanged += GoProChanged;
             LicenseAction.TrialChanged += GoTrialChanged;
-            this.macSecure = new Encryption("YOUR-MAC-ENCRYPTION-KEY");
+            this.macSecure = new Encryption("YOUR-MAC-ENCRYPTIONS-KEY");
 
             switch (Product)
             {

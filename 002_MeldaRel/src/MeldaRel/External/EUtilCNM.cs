@@ -4,6 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using FenriVo.Toolbox.Products;
+using MeldaRel.External;
+using MeldaRel.Unsafe;
 using A = FenriVo.DataFiles;
 
 public static partial class LicenseManager
@@ -114,13 +116,13 @@ public static partial class LicenseManager
     #region Start-Up Questions: Public Access 
     public static bool HasValidLicense(ePrimaryProduct PrimaryProduct)
     {
-        ActivationContext l = new ActivationContext(PrimaryProduct);
+        KeyDetail l = new KeyDetail(GetProduct(PrimaryProduct, eLicenseType.Free));
         return l.f_NagFolderCreated();
     }
 
     public static bool HasExpiredLicense(ePrimaryProduct PrimaryProduct)
     {
-        ActivationContext l = new ActivationContext(PrimaryProduct);
+        KeyDetail l = new KeyDetail(GetProduct(PrimaryProduct, eLicenseType.Free));
         return l.RegistrationFileExists();
     }
 
@@ -195,7 +197,7 @@ public static partial class LicenseManager
 
     public static bool IsMasterProductPaid(eMasterProduct? MasterProduct)
     {
-        return IsProductPaid(ProductMapper.GetPrimaryProduct(MasterProduct));
+        return IsPaidProduct(ProductMapper.GetPrimaryProduct(MasterProduct));
     }
 
     public static bool IsAllowedProduct(ePrimaryProduct PrimaryProduct)
@@ -259,18 +261,18 @@ public static partial class LicenseManager
 
     internal static LicenseResult ValidateLicense(ePrimaryProduct PrimaryProduct)
     {
-        ActivationContext l = new ActivationContext(PrimaryProduct);
+        KeyDetail l = new KeyDetail(GetProduct(PrimaryProduct, eLicenseType.Free));
         // Registration values must be loaded before the user name and key are read below.
-        l.go_getRegistrationValues();
+        l.Load();
 
         LicenseResult Result = new LicenseResult();
         try
         {
-            eLicenseType lt = LicenseManager.FindLicenseType(l.GetUserName(), l.GetLKCode(), PrimaryProduct);
+            eLicenseType lt = LicenseManager.FindLicenseType(l.LicUserName(), l.KeySent(), PrimaryProduct);
 
             // A key is accepted only if it matched a non-Demo type and at least one of key or user
             // name is non-empty.
-            if (lt != eLicenseType.Demo && (l.GetLKCode() != string.Empty || l.GetUserName() != string.Empty))
+            if (lt != eLicenseType.Demo && (l.KeySent() != string.Empty || l.LicUserName() != string.Empty))
             {
                 Result.valid = true;
                 Result.LicenseType = lt;
@@ -294,16 +296,16 @@ public static partial class LicenseManager
 
     internal static LicenseResult ValidateMachineId(ePrimaryProduct PrimaryProduct)
     {
-        ActivationContext l = new ActivationContext(PrimaryProduct);
+        KeyDetail l = new KeyDetail(GetProduct(PrimaryProduct, eLicenseType.Free));
         // Registration values must be loaded before GetMachineID is read.
-        l.go_getRegistrationValues();
+        l.Load();
 
         LicenseResult Result = new LicenseResult();
         try
         {
             // The stored id is compared with a freshly encoded id of the current computer name, so
             // renaming the computer makes this check fail.
-            if (l.GetMachineID() == GetMachineId())
+            if (l.MachineID() == GetMachineId())
             {
                 Result.valid = true;
             }

@@ -280,7 +280,7 @@ namespace MeldaRel.External
                         btCancel.Width = btOK.Width;
 
                         var luck = tryingLuck ? "Trial" : "Full";
-                        StaticMessages.ShortMessages.Info_OK("Thank you " + FenriVo.Messaging.FenriVo.Messaging.Globals.MessageParts.NewLine(1) +
+                        StaticMessages.ShortMessages.Info_OK("Thank you " + FenriVo.Messaging.Globals.MessageParts.NewLine(1) +
                                                     "FenriVo Full Key Activated ! Product: " + luck +
                                                     _PassedInProduct.FriendlyDesc() + " Key");
                         cl.SaveDetailsToFile(txtLicName.Text, txtKeySent.Text, true);

@@ -3,7 +3,6 @@ using System.Data;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using Alphaleonis.Win32.Filesystem;
-using FenriVo.Settings;
 using FenriVo.CommonClasses;
 using MeldaRel.Unsafe;
 using FenriVo.Messaging;
@@ -98,6 +97,16 @@ namespace MeldaRel.External
         public void Load()
         {
             DataTable.Load(true);
+        }
+
+        public bool RegistrationFileExists()
+        {
+            return File.Exists(DatafileFullPathName());
+        }
+
+        public bool f_NagFolderCreated()
+        {
+            return Directory.Exists(Path.GetDirectoryName(DatafileFullPathName()));
         }
 
 

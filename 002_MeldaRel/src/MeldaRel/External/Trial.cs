@@ -1,6 +1,7 @@
 using FenriVo.CommonClasses;
 using FenriVo.Toolbox.Products;
 using MeldaRel.External;
+using MeldaRel.Unsafe;
 
 
 
@@ -104,7 +105,7 @@ class TrialService
     /// </summary>
     internal TrialResponse_V3 SendTrialRequest(string email)
     {
-        LicenseService licensing = new LicenseService();
+        FenriVoService licensing = new FenriVoService();
         return licensing.TrialV3(email, _apiParams.ProductDescription);
 
     }

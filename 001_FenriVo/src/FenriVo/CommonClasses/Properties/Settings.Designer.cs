@@ -12,5 +12,14 @@ namespace FenriVo.CommonClasses.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://services.licensing.example")]
+        public string LicensingServiceUrl {
+            get {
+                return ((string)(this["LicensingServiceUrl"]));
+            }
+        }
     }
 }

@@ -2,11 +2,13 @@ using System;
 using System.Security.Cryptography;
 using System.Text;
 
-internal sealed class TripleDesCrypto
+namespace FenriVo.Security;
+
+internal sealed class Encryption
 {
     private readonly string sampleKey;
 
-    internal TripleDesCrypto(string Key)
+    internal Encryption(string Key)
     {
         sampleKey = Key;
     }

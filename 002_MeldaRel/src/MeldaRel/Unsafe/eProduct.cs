@@ -1,0 +1,34 @@
+namespace MeldaRel.Unsafe
+{
+    /// <summary>
+    /// Every product with its trial. KeyDetail and CLLicense know the first twelve; the others come
+    /// from another version.
+    /// </summary>
+    public enum eProduct
+    {
+        Small,
+        SmallTrial,
+        Jukebox,
+        JukeboxTrial,
+        Pro,
+        ProTrial,
+        Registry,
+        RegistryTrial,
+        FormDev,
+        FormDevTrial,
+        JukeboxAddOn,
+        JukeboxAddOnTrial,
+        Keys,
+        KeysTrial,
+        Case,
+        CaseTrial,
+        OptionC,
+        OptionCTrial,
+        SNR_Case,
+        SNR_CaseTrial,
+        SNR_OptionC,
+        SNR_OptionCTrial,
+        SNR_OptionH,
+        SNR_OptionHTrial
+    }
+}
