@@ -9,7 +9,7 @@ if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null; then
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb >/dev/null
 fi
 dotnet build tests/QuickMoveManager.Tests.csproj -c Release -nologo -v q
-runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 set +e
 MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Release/net48/QuickMoveManager.Tests.dll -noshadow -parallel none | tee /tmp/qmm-tests.log
 status=${PIPESTATUS[0]}
