@@ -23,6 +23,7 @@ using Xunit;
 internal static class Ui
 {
     private static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
+    private static bool hung;
     private static readonly FieldInfo MessageText = typeof(Form).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm")
         .GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 
@@ -34,19 +35,23 @@ internal static class Ui
         thread.Start();
     }
 
+    /// <summary>
+    /// A test that does not end within a minute (a dialog nobody answers) fails, and so does every
+    /// test after it, since the UI thread is still busy.
+    /// </summary>
     internal static void Run(Action test)
     {
+        Assert.False(hung, "the UI thread is still held by an earlier test");
         ExceptionDispatchInfo failure = null;
-        using (ManualResetEventSlim done = new ManualResetEventSlim())
+        ManualResetEventSlim done = new ManualResetEventSlim();
+        Work.Add(() =>
         {
-            Work.Add(() =>
-            {
-                try { test(); }
-                catch (Exception ex) { failure = ExceptionDispatchInfo.Capture(ex); }
-                finally { done.Set(); }
-            });
-            done.Wait();
-        }
+            try { test(); }
+            catch (Exception ex) { failure = ExceptionDispatchInfo.Capture(ex); }
+            finally { done.Set(); }
+        });
+        hung = !done.Wait(TimeSpan.FromMinutes(1));
+        Assert.False(hung, "the test did not end: a dialog was left open");
         failure?.Throw();
     }
 
