@@ -297,7 +297,7 @@ public static partial class LicenseManager
     internal static LicenseResult ValidateMachineId(ePrimaryProduct PrimaryProduct)
     {
         KeyDetail l = new KeyDetail(GetProduct(PrimaryProduct, eLicenseType.Free));
-        // Registration values must be loaded before GetMachineID is read.
+        // Registration values must be loaded before MachineID is read.
         l.Load();
 
         LicenseResult Result = new LicenseResult();
