@@ -135,6 +135,8 @@ public class FileHistoryTests : IDisposable
             FileMoveHistoryControl history = HistoryWithTwoMoves(out DataGridView grid);
             Func<string, bool> shown = name => Ui.Get<ToolStripItem>(history, name).Available;
             history.SetCurrentMove(new FileMoveRow());
+            ToolStripItem start = Ui.Get<ToolStripItem>(history, "hbtnStart");
+            Assert.InRange(history.Parent.RectangleToClient(start.Owner.RectangleToScreen(start.Bounds)).Right, 0, history.Parent.ClientSize.Width);
 
             Click(history, "hbtnStart");
             Assert.True(shown("hbtnStop") && shown("hbtnCancel"));

@@ -22,6 +22,7 @@ internal class OptionsPanel : UCBase
         // below would throw NullReferenceException on null tabs.
         InitializeComponent();
         fileMoveHistory = new FileMoveHistoryControl();
+        fileMoveHistory.Dock = DockStyle.Fill;
         advancedOptions = new AdvancedOptionsPage();
         // Once added, the history control and the advanced page belong to their tab pages and are
         // disposed with them through base.Dispose.
