@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -8,6 +9,7 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
+using Extensions;
 using FenriVo.Toolbox;
 using FenriVo.Toolbox.Products;
 using LicenseServerStandIn;
@@ -29,6 +31,7 @@ internal static class Ui
 
     static Ui()
     {
+        LicenceFiles.KeepUntilTheRunEnds();
         Thread thread = new Thread(() => { foreach (Action action in Work.GetConsumingEnumerable()) action(); });
         thread.IsBackground = true;
         thread.SetApartmentState(ApartmentState.STA);
@@ -103,6 +106,37 @@ internal static class Ui
     internal static T Find<T>(Control parent, string name) where T : Control
     {
         return (T)parent.Controls.Find(name, true).Single();
+    }
+}
+
+/// <summary>
+/// The licence files of the products the tests use, and their folders, as the run found them: at
+/// the end of the run each file found is put back, and what the run created is deleted.
+/// </summary>
+internal static class LicenceFiles
+{
+    internal static void KeepUntilTheRunEnds()
+    {
+        Dictionary<string, byte[]> found = new Dictionary<string, byte[]>();
+        string root = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "FenriVo");
+        List<string> folders = new List<string> { root };
+        foreach (eProduct product in new[] { eProduct.Pro, eProduct.ProTrial, eProduct.Jukebox, eProduct.JukeboxTrial })
+        {
+            string folder = Path.Combine(root, product.ProgramDataFolder());
+            folders.AddRange(new[] { folder, Path.Combine(folder, "Settings") });
+            string file = Path.Combine(folder, "Settings", "LicDetails.xml");
+            found[file] = File.Exists(file) ? File.ReadAllBytes(file) : null;
+        }
+        List<string> created = folders.Distinct().Where(f => !Directory.Exists(f)).ToList();
+        AppDomain.CurrentDomain.DomainUnload += delegate
+        {
+            foreach (KeyValuePair<string, byte[]> file in found)
+            {
+                if (file.Value != null) File.WriteAllBytes(file.Key, file.Value);
+                else if (File.Exists(file.Key)) File.Delete(file.Key);
+            }
+            foreach (string folder in created.Where(Directory.Exists)) Directory.Delete(folder, true);
+        };
     }
 }
 
