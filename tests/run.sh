@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Installs what the tests need (Debian's mono-complete and xvfb, the NuGet packages), builds the
 # program, the licence server stand-in and the tests, runs the tests under Mono and Xvfb, and ends
-# with the line "N passed, N failed". Fails when a test fails.
+# with the line "N passed, N failed". Fails when a test fails or the run ends before the runner's
+# summary.
 set -eu
 cd "$(dirname "$0")/.."
 if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null; then
@@ -13,6 +14,7 @@ runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tool
 set +e
 MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Release/net48/QuickMoveManager.Tests.dll -noshadow -parallel none | tee /tmp/qmm-tests.log
 status=${PIPESTATUS[0]}
+grep -q 'Total: [0-9]\+, Errors' /tmp/qmm-tests.log || status=1
 set -e
 awk -F'[:,] *' '/Total: [0-9]+, Errors/ { t += $2; e += $4; f += $6; s += $8 } END { printf "%d passed, %d failed\n", t - e - f - s, e + f }' /tmp/qmm-tests.log
 exit "$status"
