@@ -14,7 +14,6 @@ runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tool
 set +e
 MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Release/net48/QuickMoveManager.Tests.dll -noshadow -parallel none | tee /tmp/qmm-tests.log
 status=${PIPESTATUS[0]}
-grep -q 'Total: [0-9]\+, Errors' /tmp/qmm-tests.log || status=1
 set -e
-awk -F'[:,] *' '/Total: [0-9]+, Errors/ { t += $2; e += $4; f += $6; s += $8 } END { printf "%d passed, %d failed\n", t - e - f - s, e + f }' /tmp/qmm-tests.log
+awk -F'[:,] *' '/Total: [0-9]+, Errors/ { n++; t += $2; e += $4; f += $6; s += $8 } END { printf "%d passed, %d failed\n", t - e - f - s, e + f; exit n == 0 }' /tmp/qmm-tests.log || status=1
 exit "$status"
