@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using FenriVo.DataFiles;
 using FenriVo.Toolbox;
 using MeldaRel.External;
@@ -51,6 +52,17 @@ public class DataFileTests : IDisposable
 
         table.Delete(new DateTime(2024, 1, 1).ToString(), true, false);
         Assert.Equal(new[] { "bob" }, Reopen(file).Rows.Select(r => r.LicUserName));
+    }
+
+    [Fact]
+    public void SaveOfRowsThatCannotBeWrittenEndsAndKeepsTheSavedFile()
+    {
+        XMLDataTable<KeyDetailRow> table = TableWithTwoRows();
+        // A name cut in the middle of an emoji: XML cannot hold half a character.
+        KeyDetailRow cutName = new KeyDetailRow { PK = new DateTime(2024, 3, 3), LicUserName = "\U0001F600".Substring(0, 1) };
+
+        Assert.True(Task.Run(() => table.AddRow(cutName, true, false)).Wait(TimeSpan.FromSeconds(10)), "the save did not end");
+        Assert.Contains("<LicUserName>bob</LicUserName>", File.ReadAllText(file));
     }
 
     [Fact]

@@ -216,7 +216,8 @@ namespace FenriVo.DataFiles
                 {
                     Directory.CreateDirectory(OutputPath);
                 }
-                using (FileStream FStr = new FileStream(OutputPathAndFilename, FileMode.Create))
+                // The data file is only opened, not emptied, so it keeps its rows until the temp file is complete
+                using (FileStream FStr = new FileStream(OutputPathAndFilename, FileMode.OpenOrCreate))
                 using (FileStream FStrTemp = new FileStream(TempPathAndFilename, FileMode.Create))
                 {
                     XmlSerializer XmlS = new XmlSerializer(typeof(List<T>));
@@ -239,11 +240,17 @@ namespace FenriVo.DataFiles
                 saveState.State = SavedFileInfoState.Aborted;
                 return saveState;
             }
-            catch
+            catch(IOException)
             {
                 // Simply means the destination file is locked at the moment. Might happen if a sync is in progress, or VS has the file
                 // Caller should handle this as a 'try again' situation
                 saveState.State = SavedFileInfoState.Failed;
+                return saveState;
+            }
+            catch(Exception ee)
+            {
+                Bug.Logger.Report("Unrecoverable Data File Error.", ee.Message);
+                saveState.State = SavedFileInfoState.Aborted;
                 return saveState;
             }
         }
