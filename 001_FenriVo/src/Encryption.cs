@@ -53,7 +53,7 @@ internal sealed class Encryption
     internal string GenerateKey()
     {
         var key = TripleDES.Create();
-        return Encoding.ASCII.GetString(key.Key);
+        return Convert.ToBase64String(key.Key);
     }
 
 }
