@@ -47,8 +47,11 @@ internal partial class AboutPanel : UCBase
         {
             _components.Dispose();
         }
-        _qtJobAnalyzer.Dispose();
-        _qtAppSetup.Dispose();
+        if (disposing)
+        {
+            _qtJobAnalyzer?.Dispose();
+            _qtAppSetup?.Dispose();
+        }
         base.Dispose(disposing);
     }
 

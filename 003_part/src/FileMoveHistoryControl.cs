@@ -235,8 +235,7 @@ internal partial class FileMoveHistoryControl : UCBase
             CallByName(this, StringTable.Get(39089), BindingFlags.InvokeMethod, row);
         }
 
-        // Only the undo action follows the row count here. The other file actions keep their
-        // state.
+        // An empty log disables the file actions and the context menu, as ClearList does.
         if(dgvFileLog.Rows.Count > 0)
         {
             // Selecting the first cell puts the newest entry at the top, matching WriteToGrid
@@ -246,7 +245,7 @@ internal partial class FileMoveHistoryControl : UCBase
         }
         else
         {
-            liUndo.Enabled = false;
+            this.AllowFileOperationMenu(false);
         }
     }
 
