@@ -6,11 +6,11 @@ namespace FenriVo.Security;
 
 internal sealed class Encryption
 {
-    private readonly string sampleKey;
+    private readonly string encryptionKey;
 
     internal Encryption(string Key)
     {
-        sampleKey = Key;
+        encryptionKey = Key;
     }
 
     internal string Encrypt(string input)
@@ -18,15 +18,15 @@ internal sealed class Encryption
         if (input == null) { return null; }
         byte[] stringBytes = Encoding.UTF8.GetBytes(input);
 
-        var sha256CryptoServiceProvider = new TripleDESCryptoServiceProvider
+        var tripleDes = new TripleDESCryptoServiceProvider
         {
-            Key = Encoding.UTF8.GetBytes(sampleKey),
+            Key = Encoding.UTF8.GetBytes(encryptionKey),
             Mode = CipherMode.ECB,
             Padding = PaddingMode.PKCS7
         };
 
-        byte[] encryptedOutput = sha256CryptoServiceProvider.CreateEncryptor().TransformFinalBlock(stringBytes, 0, stringBytes.Length);
-        sha256CryptoServiceProvider.Clear();
+        byte[] encryptedOutput = tripleDes.CreateEncryptor().TransformFinalBlock(stringBytes, 0, stringBytes.Length);
+        tripleDes.Clear();
         return Convert.ToBase64String(encryptedOutput, 0, encryptedOutput.Length);
     }
 
@@ -37,16 +37,16 @@ internal sealed class Encryption
 
         byte[] stringBytes = Convert.FromBase64String(input);
 
-        var sha256CryptoServiceProvider = new TripleDESCryptoServiceProvider
+        var tripleDes = new TripleDESCryptoServiceProvider
         {
-            Key = Encoding.UTF8.GetBytes(sampleKey),
+            Key = Encoding.UTF8.GetBytes(encryptionKey),
             Mode = CipherMode.ECB,
             Padding = PaddingMode.PKCS7
         };
 
-        byte[] encryptedOutput = sha256CryptoServiceProvider.CreateDecryptor().TransformFinalBlock(stringBytes, 0, stringBytes.Length);
-        sha256CryptoServiceProvider.Clear();
-        return Encoding.UTF8.GetString(encryptedOutput);
+        byte[] decryptedOutput = tripleDes.CreateDecryptor().TransformFinalBlock(stringBytes, 0, stringBytes.Length);
+        tripleDes.Clear();
+        return Encoding.UTF8.GetString(decryptedOutput);
 
     }
 
