@@ -43,7 +43,7 @@ internal partial class ActivationControl : UserControl
         this.licenseSerial = this.context.KeySent();
         // The hardware check runs only when FormOpenType is exactly OpenMode.b. Every other mode
         // returns, leaving the designer's default texts.
-        if (FormOpenType == OpenMode.a || FormOpenType != OpenMode.b)
+        if (FormOpenType != OpenMode.b)
             return;
         CheckHardwareKey();
     }
@@ -74,19 +74,10 @@ internal partial class ActivationControl : UserControl
             this.LabelInfo.Text = "Der Hardwareschlüssel ist noch zu neu. Ein Upgrade ist erst ab fünf Monaten nach Kauf verfügbar.";
             this.ButtonStartCheck.Enabled = false;
             this.ButtonStartCheck.Text = "Upgrade kaufen / verlängern";
-            Label label = this.LabelStatus;
-            Label labelInformations = this.LabelInformation;
-            Label labelPayPalLink = this.LabelPayPalLink;
-            Label labelPayPalAutoOpen = this.LabelPayPalAutoOpen;
-            bool flag2;
-            bool flag3;
-            // One chained assignment makes all four labels visible together.
-            bool flag1 = flag2 = flag3 = true;
-            labelPayPalAutoOpen.Visible = flag3;
-            labelPayPalLink.Visible = flag2;
-            labelInformations.Visible = flag1;
-            bool flag4 = flag1;
-            label.Visible = flag4;
+            this.LabelPayPalAutoOpen.Visible = true;
+            this.LabelPayPalLink.Visible = true;
+            this.LabelInformation.Visible = true;
+            this.LabelStatus.Visible = true;
             this.LabelStatus.Text = "Der Hardwareschlüssel kann upgegradet werden.";
             this.LabelInformation.Text = string.Concat("Sie erhalten einen Rabatt von ", v3.Discount.ToString(), " auf das Preisupgrade, da Sie bereits ");
             this.LabelPayPalAutoOpen.Text = "1. Vor zwei Jahren Ihren USB-Key gekauft haben";
@@ -94,12 +85,8 @@ internal partial class ActivationControl : UserControl
             this.PictureBoxPayPalLogo.Visible = true;
             // The URL is stored for the logo click handler, which opens it only if it parses.
             this.payPalUrl = v3.PayPalURL;
-            // Copied to a local so a handler removed in between cannot cause a null call. With no
-            // subscribers, nothing is raised.
-            MethodInvoker methodInvoker = this.PayPalRequested;
-            if (methodInvoker == null)
-                return;
-            methodInvoker();
+            // With no subscribers, nothing is raised.
+            this.PayPalRequested?.Invoke();
         }
     }
 
