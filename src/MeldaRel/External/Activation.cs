@@ -10,12 +10,12 @@ namespace MeldaRel.External
 
 		private MeldaRel.Unsafe.eProduct _MyProduct;
 
-		private ProductKeys _AppClasses;
+		private ProductKeys _ProductKeys;
 
 		public Activation(MeldaRel.Unsafe.eProduct Product)
 		{
 			this._MyProduct = Product;
-			this._AppClasses = new ProductKeys(Product);
+			this._ProductKeys = new ProductKeys(Product);
 		}
 
 		public void PhoneHome()
@@ -31,9 +31,9 @@ namespace MeldaRel.External
 			FenriVoService client = new FenriVoService();
 
             CLLicense LIC = new CLLicense(this._MyProduct);
-            string MacAddressNoEncrypt = LIC.MacAddressEncrypted();
+            string MacAddress = LIC.MacAddressEncrypted();
             
-			e.Result = client.ActivateAFreeProduct(MacAddressNoEncrypt, this._AppClasses.MajorVersion, this._AppClasses.ProductDescription, this._AppClasses.VersionDetail);
+			e.Result = client.ActivateAFreeProduct(MacAddress, this._ProductKeys.MajorVersion, this._ProductKeys.ProductDescription, this._ProductKeys.VersionDetail);
 		}
 
 		private void PhoneHome_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -53,9 +53,7 @@ namespace MeldaRel.External
 			CLLicense LIC = new CLLicense(this._MyProduct);
 			string MacAddress = LIC.MacAddressEncrypted();
 
-			ActivateResponse result = client.Activate(MyKeyDetail.LicUserName(), MyKeyDetail.KeySent(), MacAddress, this._AppClasses.MajorVersion, this._AppClasses.ProductDescription, this._AppClasses.VersionDetail);
-
-			return result;
+			return client.Activate(MyKeyDetail.LicUserName(), MyKeyDetail.KeySent(), MacAddress, this._ProductKeys.MajorVersion, this._ProductKeys.ProductDescription, this._ProductKeys.VersionDetail);
 		}
 
 		private void MyActivate_DoWork(object sender, DoWorkEventArgs e)
