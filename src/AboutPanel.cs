@@ -10,11 +10,11 @@ internal partial class AboutPanel
 
     private void lnkRunAuto_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-        _qtJobAnalyzer.ShowLicenseNagForOrigin(false, this, LicenseNagController.LicenseCheckOrigin.Manual);
+        _quickMoveLicenseNag.ShowLicenseNagForOrigin(false, this, LicenseNagController.LicenseCheckOrigin.Manual);
     }
 
     private void lnkSetup_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-        _qtAppSetup.ShowLicenseNagForOrigin(false, this, LicenseNagController.LicenseCheckOrigin.Manual);
+        _sharefilesOnlineLicenseNag.ShowLicenseNagForOrigin(false, this, LicenseNagController.LicenseCheckOrigin.Manual);
     }
 }

@@ -7,8 +7,8 @@ using System.Windows.Forms;
 
 internal partial class AboutPanel : UCBase
 {
-    private LicenseNagController _qtJobAnalyzer;
-    private LicenseNagController _qtAppSetup;
+    private LicenseNagController _quickMoveLicenseNag;
+    private LicenseNagController _sharefilesOnlineLicenseNag;
     private System.ComponentModel.IContainer _components;
     private Panel pnlBackground;
     private Button btnCancel;
@@ -49,16 +49,16 @@ internal partial class AboutPanel : UCBase
         }
         if (disposing)
         {
-            _qtJobAnalyzer?.Dispose();
-            _qtAppSetup?.Dispose();
+            _quickMoveLicenseNag?.Dispose();
+            _sharefilesOnlineLicenseNag?.Dispose();
         }
         base.Dispose(disposing);
     }
 
     internal void InitializeProducts()
     {
-        _qtJobAnalyzer = new LicenseNagController(true, ePrimaryProduct.QuickMove, pbRunAuto, new[] { pbRunAutoLarge }, this);
-        _qtAppSetup = new LicenseNagController(true, ePrimaryProduct.SharefilesOnline, lblSetupInfo, new[] { pbRunSetup }, this);
+        _quickMoveLicenseNag = new LicenseNagController(true, ePrimaryProduct.QuickMove, pbRunAuto, new[] { pbRunAutoLarge }, this);
+        _sharefilesOnlineLicenseNag = new LicenseNagController(true, ePrimaryProduct.SharefilesOnline, lblSetupInfo, new[] { pbRunSetup }, this);
 
         LoadVersion();
     }
