@@ -31,8 +31,8 @@ internal partial class FileMoveHistoryControl
     {
         foreach (DataGridViewRow row in Rows)
         {
-            PutBack(row.Cells[this.FileNameCol.Name].Value.ToString(), row.Cells[this.FilesCountCol.Name].Value.ToString(),
-                    row.Cells[this.ClientPathCol.Name].Value.ToString(), false);
+            PutBack(row.Cells[this.FileNameCol.Name].Value.ToString(), row.Cells[this.TargetPathCol.Name].Value.ToString(),
+                    row.Cells[this.SourcePathCol.Name].Value.ToString(), false);
         }
     }
 

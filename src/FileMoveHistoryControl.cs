@@ -54,8 +54,8 @@ internal partial class FileMoveHistoryControl : UCBase
     private ToolStripButton hbtnStop;
     private DataGridViewTextBoxColumn DateCol;
     private DataGridViewTextBoxColumn FileNameCol;
-    private DataGridViewTextBoxColumn ClientPathCol;
-    private DataGridViewTextBoxColumn FilesCountCol;
+    private DataGridViewTextBoxColumn SourcePathCol;
+    private DataGridViewTextBoxColumn TargetPathCol;
     private DataGridViewTextBoxColumn RuleNameCol;
     private DataGridViewTextBoxColumn RulePKCol;
     private ToolStripSeparator lviewSeparator;
@@ -129,9 +129,8 @@ internal partial class FileMoveHistoryControl : UCBase
             return;
         }
 
-        // Row values go in column order, so FilesCountCol holds the target path and RulePKCol the
-        // RulePK. FillData and ShowTargetFolder read these cells back by column name, so the order
-        // here and the column layout must stay in step.
+        // Row values go in column order. FillData and ShowTargetFolder read these cells back by
+        // column name, so the order here and the column layout must stay in step.
         this.dgvFileLog.Rows.Insert(0, new Object[]{ fileData.MoveDateTime,
                                                      fileData.Filename,
                                                      fileData.SourcePath,
@@ -150,9 +149,8 @@ internal partial class FileMoveHistoryControl : UCBase
         row.MoveDateTime = DateTime.Now;
         // rowindex indexes SelectedRows, not Rows. A null cell value throws on ToString.
         row.Filename = this.dgvFileLog.SelectedRows[rowindex].Cells[this.FileNameCol.Name].Value.ToString();
-        row.SourcePath = this.dgvFileLog.SelectedRows[rowindex].Cells[this.ClientPathCol.Name].Value.ToString();
-        // The target path is read from FilesCountCol because WriteToGrid stores it there.
-        row.TargetPath = this.dgvFileLog.SelectedRows[rowindex].Cells[this.FilesCountCol.Name].Value.ToString();
+        row.SourcePath = this.dgvFileLog.SelectedRows[rowindex].Cells[this.SourcePathCol.Name].Value.ToString();
+        row.TargetPath = this.dgvFileLog.SelectedRows[rowindex].Cells[this.TargetPathCol.Name].Value.ToString();
         row.RuleName = this.dgvFileLog.SelectedRows[rowindex].Cells[this.RuleNameCol.Name].Value.ToString();
         // Convert.ToDateTime throws on a cell value that is not a date or date string. A null cell
         // gives DateTime.MinValue.
@@ -208,7 +206,7 @@ internal partial class FileMoveHistoryControl : UCBase
 
         // With several rows selected, only SelectedRows[0] is opened, and that is not always the
         // top row on screen.
-        FileOpener.OpenPath(dgvFileLog.SelectedRows[0].Cells[this.FilesCountCol.Name].Value.ToString());
+        FileOpener.OpenPath(dgvFileLog.SelectedRows[0].Cells[this.TargetPathCol.Name].Value.ToString());
     }
 
     private void ShowOptions(object sender, EventArgs e)
@@ -320,8 +318,8 @@ internal partial class FileMoveHistoryControl : UCBase
         this.dgvFileLog = new DataGridView();
         this.DateCol = new DataGridViewTextBoxColumn();
         this.FileNameCol = new DataGridViewTextBoxColumn();
-        this.ClientPathCol = new DataGridViewTextBoxColumn();
-        this.FilesCountCol = new DataGridViewTextBoxColumn();
+        this.SourcePathCol = new DataGridViewTextBoxColumn();
+        this.TargetPathCol = new DataGridViewTextBoxColumn();
         this.RuleNameCol = new DataGridViewTextBoxColumn();
         this.RulePKCol = new DataGridViewTextBoxColumn();
         this.pnlToolbar = new Panel();
@@ -656,8 +654,8 @@ internal partial class FileMoveHistoryControl : UCBase
         this.dgvFileLog.Columns.AddRange(new DataGridViewColumn[] {
             this.DateCol,
             this.FileNameCol,
-            this.ClientPathCol,
-            this.FilesCountCol,
+            this.SourcePathCol,
+            this.TargetPathCol,
             this.RuleNameCol,
             this.RulePKCol});
         dataGridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -699,25 +697,25 @@ internal partial class FileMoveHistoryControl : UCBase
         this.FileNameCol.ReadOnly = true;
         this.FileNameCol.Width = 79;
         // 
-        // ClientPathCol
+        // SourcePathCol
         // 
-        this.ClientPathCol.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-        this.ClientPathCol.FillWeight = 2F;
-        this.ClientPathCol.HeaderText = StringTable.Get(45093);
-        this.ClientPathCol.MinimumWidth = 8;
-        this.ClientPathCol.Name = StringTable.Get(45118);
-        this.ClientPathCol.ReadOnly = true;
-        this.ClientPathCol.Width = 91;
+        this.SourcePathCol.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+        this.SourcePathCol.FillWeight = 2F;
+        this.SourcePathCol.HeaderText = StringTable.Get(45093);
+        this.SourcePathCol.MinimumWidth = 8;
+        this.SourcePathCol.Name = StringTable.Get(45118);
+        this.SourcePathCol.ReadOnly = true;
+        this.SourcePathCol.Width = 91;
         // 
-        // FilesCountCol
+        // TargetPathCol
         // 
-        this.FilesCountCol.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-        this.FilesCountCol.FillWeight = 2F;
-        this.FilesCountCol.HeaderText = StringTable.Get(45066);
-        this.FilesCountCol.MinimumWidth = 8;
-        this.FilesCountCol.Name = StringTable.Get(45061);
-        this.FilesCountCol.ReadOnly = true;
-        this.FilesCountCol.Width = 81;
+        this.TargetPathCol.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+        this.TargetPathCol.FillWeight = 2F;
+        this.TargetPathCol.HeaderText = StringTable.Get(45066);
+        this.TargetPathCol.MinimumWidth = 8;
+        this.TargetPathCol.Name = StringTable.Get(45061);
+        this.TargetPathCol.ReadOnly = true;
+        this.TargetPathCol.Width = 81;
         // 
         // RuleNameCol
         // 
