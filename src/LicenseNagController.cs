@@ -144,8 +144,7 @@ public partial class LicenseNagController : IDisposable
         }
 
         goProImages = ImageGoPro;
-        PictureBox[] array = ImageGoPro;
-        foreach (PictureBox pictureBox in array)
+        foreach (PictureBox pictureBox in ImageGoPro)
         {
             pictureBox.Click += new EventHandler(OnGoProClick);
         }

@@ -259,12 +259,10 @@ namespace FenriVo.DataFiles
         {
             List<T> Rows;
 
-            int Cycles = 0;
             do
             {
                 Rows = LoadTry(AutoMakeBackupIfCorrupted);
                 Thread.Sleep(50);
-                Cycles++;
             } while (Rows == null);
 
 

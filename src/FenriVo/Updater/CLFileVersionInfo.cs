@@ -70,8 +70,7 @@ namespace FenriVo.Updater
         {
             try
             {
-                Uri NewUri = new Uri(Scheme+"://"+Host+":"+Convert.ToInt32(Port)  );
-                return NewUri;
+                return new Uri(Scheme+"://"+Host+":"+Convert.ToInt32(Port)  );
             }
             catch
             {
