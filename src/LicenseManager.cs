@@ -6,7 +6,7 @@ using System.Drawing.Imaging;
 using FenriVo.Toolbox.Products;
 using MeldaRel.External;
 using MeldaRel.Unsafe;
-using A = FenriVo.DataFiles;
+using FenriVo.DataFiles;
 
 public static partial class LicenseManager
 {
@@ -430,7 +430,7 @@ public static partial class LicenseManager
 
 namespace MeldaRel.External
 {
-    public sealed class KeyDetailRow : A.IXMLDataRow<KeyDetailRow>
+    public sealed class KeyDetailRow : IXMLDataRow<KeyDetailRow>
     {
         public System.DateTime PK;
         public string KeySent;
