@@ -113,9 +113,8 @@ namespace MeldaRel.External
                 rstList.Add(ActivationIssue.Respond_80_30);
             if (activateResponse.Message.Contains("Code 80") && activateResponse.Message.Contains("Code 40"))
                 rstList.Add(ActivationIssue.Respond_80_40);
-            // Negative codes get their own checks. "Code 80" is also a substring of "Code -80", so
-            // a message with "Code -80" and "Code -20" adds both Respond_N80_N20 and
-            // Respond_80_20.
+            // Negative codes get their own checks: "Code -80" does not contain "Code 80", so a
+            // message with "Code -80" and "Code -20" adds Respond_N80_N20 alone.
             if (activateResponse.Message.Contains("Code -80") && activateResponse.Message.Contains("Code -10"))
                 rstList.Add(ActivationIssue.Respond_N80_N10);
             if (activateResponse.Message.Contains("Code -80") && activateResponse.Message.Contains("Code -20"))

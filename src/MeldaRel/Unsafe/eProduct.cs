@@ -1,8 +1,8 @@
 namespace MeldaRel.Unsafe
 {
     /// <summary>
-    /// Every product with its trial. KeyDetail and CLLicense know the first twelve; the others come
-    /// from another version.
+    /// Every product with its trial. KeyDetail and CLLicense know the first twelve; the licence
+    /// dialog's captions and pages know the others.
     /// </summary>
     public enum eProduct
     {
