@@ -158,7 +158,7 @@ internal partial class AboutPanel : UCBase
         }
     }
 
-    private void pictureBox1_Click(object sender, EventArgs e)
+    private void pbLogo_Click(object sender, EventArgs e)
     {
         System.Diagnostics.Process.Start(@"http://www.product-portal.example/");
     }
@@ -172,18 +172,18 @@ internal partial class AboutPanel : UCBase
 
     #endregion
 
-    #region button1_Click
+    #region faqToolStripMenuItem_Click
 
-    private void button1_Click(object sender, EventArgs e)
+    private void faqToolStripMenuItem_Click(object sender, EventArgs e)
     {
         System.Diagnostics.Process.Start(@"http://www.product-portal.example/en/knowledge-support/frequently-asked-questions/");
     }
 
     #endregion
 
-    #region button2_Click
+    #region contactToolStripMenuItem_Click
 
-    private void button2_Click(object sender, EventArgs e)
+    private void contactToolStripMenuItem_Click(object sender, EventArgs e)
     {
         System.Diagnostics.Process.Start(@"http://www.product-portal.example/en/contacts/");
     }
@@ -554,7 +554,7 @@ internal partial class AboutPanel : UCBase
         this.contactToolStripMenuItem.Name = StringTable.a(33273);
         this.contactToolStripMenuItem.Size = new Size(91, 22);
         this.contactToolStripMenuItem.Text = StringTable.a(33223);
-        this.contactToolStripMenuItem.Click += new EventHandler(this.button2_Click);
+        this.contactToolStripMenuItem.Click += new EventHandler(this.contactToolStripMenuItem_Click);
         // 
         // faqToolStripMenuItem
         // 
@@ -562,7 +562,7 @@ internal partial class AboutPanel : UCBase
         this.faqToolStripMenuItem.Name = StringTable.a(33237);
         this.faqToolStripMenuItem.Size = new Size(47, 22);
         this.faqToolStripMenuItem.Text = StringTable.a(34363);
-        this.faqToolStripMenuItem.Click += new EventHandler(this.button1_Click);
+        this.faqToolStripMenuItem.Click += new EventHandler(this.faqToolStripMenuItem_Click);
         // 
         // pnlHeader
         // 
@@ -588,7 +588,7 @@ internal partial class AboutPanel : UCBase
         this.pbLogo.SizeMode = PictureBoxSizeMode.Zoom;
         this.pbLogo.TabIndex = 0;
         this.pbLogo.TabStop = false;
-        this.pbLogo.Click += new EventHandler(this.pictureBox1_Click);
+        this.pbLogo.Click += new EventHandler(this.pbLogo_Click);
         // 
         // AboutPanel
         // 
